@@ -77,6 +77,28 @@ namespace 数据分析处理软件
                         headRow.GetCell(location[tableIndex].Y + dtSources[tableIndex].Columns[j].Ordinal + 1).CellStyle = headstyle;
                     }
                 }
+                //数据样式 - 左右对齐
+                // Made once per table: an .xls workbook holds at most 4000 cell styles.
+                ICellStyle tableCsLeft = excelbk.CreateCellStyle();
+                tableCsLeft.Alignment = HorizontalAlignment.Left;
+                tableCsLeft.BorderBottom = BorderStyle.Thin;
+                tableCsLeft.BorderLeft = BorderStyle.Thin;
+                tableCsLeft.BorderRight = BorderStyle.Thin;
+                tableCsLeft.BorderTop = BorderStyle.Thin;
+
+                ICellStyle tableCsCenter = excelbk.CreateCellStyle();
+                tableCsCenter.Alignment = HorizontalAlignment.Center;
+                tableCsCenter.BorderBottom = BorderStyle.Thin;
+                tableCsCenter.BorderLeft = BorderStyle.Thin;
+                tableCsCenter.BorderRight = BorderStyle.Thin;
+                tableCsCenter.BorderTop = BorderStyle.Thin;
+
+                IFont dataFont = excelbk.CreateFont();
+                dataFont.FontName = "Arial";
+                dataFont.FontHeightInPoints = 10; //字号
+                dataFont.IsBold = false; //加粗
+                tableCsLeft.SetFont(dataFont);
+                tableCsCenter.SetFont(dataFont);
                 //数据
                 for (int i = 0; i < dtSources[tableIndex].Rows.Count; i++)
                 {
@@ -89,40 +111,19 @@ namespace 数据分析处理软件
                     {
                         DataColumn tempColumn = dtSources[tableIndex].Columns[j];
                         ICell dataCell;
-                        //数据样式 - 左右对齐
-                        ICellStyle dataCsLeft = excelbk.CreateCellStyle();
-                        dataCsLeft.Alignment = HorizontalAlignment.Left;
-                        dataCsLeft.BorderBottom = BorderStyle.Thin;
-                        dataCsLeft.BorderLeft = BorderStyle.Thin;
-                        dataCsLeft.BorderRight = BorderStyle.Thin;
-                        dataCsLeft.BorderTop = BorderStyle.Thin;
-
-                        ICellStyle dataCsCenter = excelbk.CreateCellStyle();
-                        dataCsCenter.Alignment = HorizontalAlignment.Center;
-                        dataCsCenter.BorderBottom = BorderStyle.Thin;
-                        dataCsCenter.BorderLeft = BorderStyle.Thin;
-                        dataCsCenter.BorderRight = BorderStyle.Thin;
-                        dataCsCenter.BorderTop = BorderStyle.Thin;
-
-                        IFont dataFont = excelbk.CreateFont();
-                        dataFont.FontName = "Arial";
-                        dataFont.FontHeightInPoints = 10; //字号
-                        dataFont.IsBold = false; //加粗
-                        dataCsLeft.SetFont(dataFont);
-                        dataCsCenter.SetFont(dataFont);
                         string dtValue = dtSources[tableIndex].Rows[i][j].ToString();
                         if (j == 0)//合并时间单元格
                         {
                             sheet.AddMergedRegion(new CellRangeAddress(base_Temp, base_Temp, location[tableIndex].Y, location[tableIndex].Y + 1));
                             dataCell = dataRow.CreateCell(location[tableIndex].Y);
-                            dataCell.CellStyle = dataCsLeft;
+                            dataCell.CellStyle = tableCsLeft;
                             ICell tempCell = dataRow.CreateCell(location[tableIndex].Y + 1);
-                            tempCell.CellStyle = dataCsLeft;
+                            tempCell.CellStyle = tableCsLeft;
                         }
                         else
                         {
                             dataCell = dataRow.CreateCell(location[tableIndex].Y + j + 1);
-                            dataCell.CellStyle = dataCsCenter;
+                            dataCell.CellStyle = tableCsCenter;
                         }
                         // The text form is written first as a fallback. The switch below then
                         // overwrites it with a typed value where the column type is known.
@@ -783,7 +784,7 @@ namespace 数据分析处理软件
                     {
                         int index = a.IndexOf("%");
                         a = a.Substring(0, index);
-                        ((TextBox)sender).Text = Convert.ToDouble(a).ToString("#.#") + "%";
+                        ((TextBox)sender).Text = Convert.ToDouble(a).ToString("#0.#") + "%";
 
                     }
                 }

@@ -25,6 +25,152 @@ namespace 数据分析处理软件
 {
     public partial class Form1 : Form
     {
+        //报告信息的项目名, dgv_info 第 3i+j 行是 Fileinfo[i,j]
+        string[,] Fileinfo = { { "测试单位", "测试人员", "测试日期" }, { "仪表型号", "仪表编号", "管道规格" }, { "安装方式", "测试介质", "备注" } };
+        //最近一次查询的表名、开始时间、结束时间
+        public string[] Fileinfo_ex = new string[3];
+        //第k个系列(从1起)是下面数组的第k-1项, 也是每条记录 info 的第k-1项
+        string[] units = { "m³/h", "m/s", "m³", "m³", "m³", "kW", "kWh", "kWh", "℃", "℃" };
+        string[] Y_axis_lables = { "瞬时流量", "流速", "净累积流量", "正累积流量", "负累积流量", "瞬时热量", "累积热量", "累积冷量", "温度1", "温度2" };
+        //最近一次查询的记录和表
+        public List<Data_Filtered> ls_data_Filtered_show = new List<Data_Filtered>();
+        DataTable dt_query;
+        bool isChange_measure_value_3, isChange_measure_value_4;
+        bool isChange_paramSettng_value_1, isChange_paramSettng_value_2, isChange_paramSettng_value_5, isChange_paramSettng_value_8;
+        double x_measure_value_3, x_measure_value_4;
+        double x_paramSetting_value_1, x_paramSetting_value_2, x_paramSetting_value_5, x_paramSetting_value_8;
+
+        public Form1()
+        {
+            InitializeComponent();
+            for (int i = 0; i < 9; i++)
+            {
+                dgv_info.Rows.Add(i + 1, Fileinfo[i / 3, i % 3], "");
+            }
+            GraphPane pane = zedGraphControl1.GraphPane;
+            pane.Title.Text = "";
+            pane.XAxis.Title.Text = "时间";
+            pane.YAxis.Title.Text = "";
+            pane.XAxis.Type = AxisType.Date;
+            pane.XAxis.Scale.Format = "MM-dd HH:mm";
+        }
+
+        /// <summary>
+        /// Reads the 20 bound boxes (an empty box sets no bound on that side), queries the table
+        /// and draws the checked series. Text that is not a number, or a failed query, only shows
+        /// a message.
+        /// </summary>
+        private void btn_query_Click(object sender, EventArgs e)
+        {
+            double[] bounds = new double[20];
+            for (int k = 0; k < 20; k++)
+            {
+                string name = "textbox_" + (k % 10 + 1) + (k < 10 ? "_min" : "_max");
+                string text = Controls.Find(name, true)[0].Text.Trim();
+                if (text == "")
+                {
+                    bounds[k] = k < 10 ? double.MinValue : double.MaxValue;
+                }
+                else if (!double.TryParse(text, out bounds[k]))
+                {
+                    MessageBox.Show(Y_axis_lables[k % 10] + (k < 10 ? "最小值" : "最大值") + "不是数字: " + text);
+                    return;
+                }
+            }
+            DataTable dt;
+            try
+            {
+                dt = getUserInfo(tb_tableName.Text, bounds[0], bounds[1], bounds[2], bounds[3], bounds[4], bounds[5], bounds[6], bounds[7], bounds[8], bounds[9], bounds[10], bounds[11], bounds[12], bounds[13], bounds[14], bounds[15], bounds[16], bounds[17], bounds[18], bounds[19]);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex is System.Data.SqlClient.SqlException ? ((System.Data.SqlClient.SqlException)ex).Errors[0].Message : ex.Message);
+                return;
+            }
+            dt_query = dt;
+            ls_data_Filtered_show.Clear();
+            foreach (DataRow row in dt.Rows)
+            {
+                Data_Filtered data = new Data_Filtered();
+                data.date = Convert.ToDateTime(row["Time"]);
+                for (int k = 0; k < 10; k++)
+                {
+                    data.info[k] = Convert.ToDouble(row[k + 1]);
+                }
+                ls_data_Filtered_show.Add(data);
+            }
+            Fileinfo_ex = new string[] { tb_tableName.Text, dtp_startTime.Value.ToString("yyyy-MM-dd HH:mm:ss"), dtp_endTime.Value.ToString("yyyy-MM-dd HH:mm:ss") };
+            drawChart();
+            btn_export.Enabled = true;
+        }
+
+        /// <summary>
+        /// One curve per checked series of clb_series, from ls_data_Filtered_show, dates on X.
+        /// </summary>
+        private void drawChart()
+        {
+            GraphPane pane = zedGraphControl1.GraphPane;
+            pane.CurveList.Clear();
+            pane.Title.Text = Fileinfo_ex[0];
+            Color[] colors = { Color.Blue, Color.Red, Color.Green, Color.Orange, Color.Purple, Color.Brown, Color.Magenta, Color.Teal, Color.Olive, Color.Black };
+            foreach (int k in clb_series.CheckedIndices)
+            {
+                PointPairList list = new PointPairList();
+                foreach (Data_Filtered data in ls_data_Filtered_show)
+                {
+                    list.Add(new XDate(data.date), data.info[k]);
+                }
+                pane.AddCurve(Y_axis_lables[k] + "(" + units[k] + ")", list, colors[k], SymbolType.None);
+            }
+            zedGraphControl1.AxisChange();
+            zedGraphControl1.Invalidate();
+        }
+
+        private void btn_export_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = "Excel 2007(*.xlsx)|*.xlsx|Excel 97-2003(*.xls)|*.xls";
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                Export_Report(dialog.FileName);
+            }
+        }
+
+        /// <summary>
+        /// Writes the report of the last query to excelName: the chart as a picture, the info typed
+        /// in dgv_info, the checked series and the query's table. ".xls" gives the Excel 97-2003
+        /// format, any other name the 2007 one.
+        /// </summary>
+        public void Export_Report(string excelName)
+        {
+            string picFilePath = Path.GetTempFileName();
+            try
+            {
+                zedGraphControl1.GetImage().Save(picFilePath, ImageFormat.Jpeg);
+                string[,] info = new string[3, 3];
+                for (int i = 0; i < 9; i++)
+                {
+                    info[i / 3, i % 3] = Convert.ToString(dgv_info.Rows[i].Cells[2].Value);
+                }
+                List<int> datalist = clb_series.CheckedIndices.Cast<int>().Select(k => k + 1).ToList();
+                DataTable[] dtSources = { dt_query };
+                string[] dataTableNames = { "查询数据" };
+                Point[] location = { new Point(35, 0) };
+                if (Path.GetExtension(excelName).ToLower() == ".xls")
+                {
+                    Export_ForUp03(excelName, dtSources, dataTableNames, location, 1, picFilePath, info, datalist);
+                }
+                else
+                {
+                    Export_ForUp07(excelName, dtSources, dataTableNames, location, 1, picFilePath, info, datalist);
+                }
+            }
+            finally
+            {
+                File.Delete(picFilePath);
+            }
+        }
+
         #region 导出Excel文件
         /// <summary>
         /// Writes the report workbook to excelName. For table ij, location[ij].X is the header row
@@ -89,6 +235,29 @@ namespace 数据分析处理软件
                     }
                 }
 
+                // Two styles and one font serve every data cell of the table. They are created once
+                // per table, so the workbook's style count stays within Excel's limit.
+                ICellStyle childStyle = workbook.CreateCellStyle();
+                childStyle.Alignment = HorizontalAlignment.Left;//左对齐
+                childStyle.BorderBottom = BorderStyle.Thin;
+                childStyle.BorderLeft = BorderStyle.Thin;
+                childStyle.BorderRight = BorderStyle.Thin;
+                childStyle.BorderTop = BorderStyle.Thin;
+
+
+                ICellStyle childStyleheadStyle = workbook.CreateCellStyle();
+                childStyleheadStyle.Alignment = HorizontalAlignment.Center;//左右居中
+                childStyleheadStyle.BorderBottom = BorderStyle.Thin;
+                childStyleheadStyle.BorderLeft = BorderStyle.Thin;
+                childStyleheadStyle.BorderRight = BorderStyle.Thin;
+                childStyleheadStyle.BorderTop = BorderStyle.Thin;
+                IFont childfont = workbook.CreateFont();
+                childfont.FontName = "Arial";
+                childfont.FontHeightInPoints = 10;
+                childfont.IsBold = false;
+                childStyle.SetFont(childfont);
+                childStyleheadStyle.SetFont(childfont);
+
                 // 写入数据，从表头的下一行开始
                 for (i = 0; i < dtSources[ij].Rows.Count; i++)
                 {
@@ -98,32 +267,6 @@ namespace 数据分析处理软件
                     {
                         DataColumn column = dtSources[ij].Columns[j];
                         ICell dataCell;
-                        // Two styles and one font are created for every data cell, so the
-                        // workbook's style count grows with rows times columns. Large tables can
-                        // reach Excel's limit on cell styles.
-                        ICellStyle childStyle = workbook.CreateCellStyle();
-                        childStyle.Alignment = HorizontalAlignment.Left;//左对齐
-                        childStyle.BorderBottom = BorderStyle.Thin;
-                        childStyle.BorderLeft = BorderStyle.Thin;
-                        childStyle.BorderRight = BorderStyle.Thin;
-                        childStyle.BorderTop = BorderStyle.Thin;
-
-
-                        ICellStyle childStyleheadStyle = workbook.CreateCellStyle();
-                        childStyleheadStyle.Alignment = HorizontalAlignment.Center;//左右居中
-                        childStyleheadStyle.BorderBottom = BorderStyle.Thin;
-                        childStyleheadStyle.BorderLeft = BorderStyle.Thin;
-                        childStyleheadStyle.BorderRight = BorderStyle.Thin;
-                        childStyleheadStyle.BorderTop = BorderStyle.Thin;
-                        IFont childfont = workbook.CreateFont();
-                        childfont.FontName = "Arial";
-                        childfont.FontHeightInPoints = 10;
-                        childfont.IsBold = false;
-                        childStyle.SetFont(childfont);
-                        childStyleheadStyle.SetFont(childfont);
-
-
-
                         if (j == 0)
                         {
                             dataCell = dataRow.CreateCell(location[ij].Y);
