@@ -186,8 +186,8 @@ def rpc(payload):
         return error(50000, str(e))
     named = {}
     for name, value in params[2:]:
-        if isinstance(value, str) and date_text(value):
-            value = date_text(value)
+        if isinstance(value, str):
+            value = date_text(value) or value
         named[name.lstrip("@")] = value
     return run(params[0][1], named)
 
