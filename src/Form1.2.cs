@@ -41,7 +41,7 @@ namespace 数据分析处理软件
             for (int tableIndex = 0; tableIndex < len; tableIndex++)
             {
                 //创建表头行
-                IRow headRow = sheet.CreateRow(location[tableIndex].X);
+                IRow headRow = sheet.GetRow(location[tableIndex].X) ?? sheet.CreateRow(location[tableIndex].X);
                 ICellStyle headstyle = excelbk.CreateCellStyle();
                 //设置表头样式
                 headstyle.Alignment = HorizontalAlignment.Center;
@@ -105,7 +105,7 @@ namespace 数据分析处理软件
                     // Data rows start right under the header row: table row i goes to sheet row X
                     // + 1 + i.
                     int base_Temp = i + location[tableIndex].X + 1;
-                    IRow dataRow = sheet.CreateRow(base_Temp);
+                    IRow dataRow = sheet.GetRow(base_Temp) ?? sheet.CreateRow(base_Temp);
 
                     for (int j = 0; j < dtSources[tableIndex].Columns.Count; j++)
                     {
@@ -136,10 +136,10 @@ namespace 数据分析处理软件
                                 break;
                             case "System.DateTime": //日期类型
                                 DateTime dateV;
-                                // A failed parse leaves DateTime.MinValue, false, 0 or 0.0 in the
-                                // cell instead of the text.
-                                DateTime.TryParse(dtValue, out dateV);
-                                dataCell.SetCellValue(dateV);
+                                // A failed parse keeps the text, so a null cell stays blank. In
+                                // the cases below it leaves false, 0 or 0.0 instead of the text.
+                                if (DateTime.TryParse(dtValue, out dateV))
+                                    dataCell.SetCellValue(dateV);
                                 dataCell.CellStyle = cs;//格式化显示
                                 break;
                             case "System.Boolean": //布尔型
@@ -151,10 +151,8 @@ namespace 数据分析处理软件
                             case "System.Int32":
                             case "System.Int64":
                             case "System.Byte":
-                                int intV = 0;
-                                // Int64 and Byte values are also parsed as int, so text outside
-                                // the int range ends up as 0.
-                                int.TryParse(dtValue, out intV);
+                                long intV = 0;
+                                long.TryParse(dtValue, out intV);
                                 dataCell.SetCellValue(intV);
                                 break;
                             case "System.Decimal": //浮点型
@@ -166,10 +164,9 @@ namespace 数据分析处理软件
                             case "System.DBNull": //空值处理
                                 dataCell.SetCellValue("");
                                 break;
-                            // Any other column type leaves the cell empty, dropping the text
-                            // written above.
+                            // Any other column type keeps the text written above.
                             default:
-                                dataCell.SetCellValue("");
+                                dataCell.SetCellValue(dtValue);
                                 break;
                         }
 
@@ -312,7 +309,7 @@ namespace 数据分析处理软件
             //表格标题行
             for (int tableIndex = 0; tableIndex < len; tableIndex++)
             {
-                IRow rowYi = sheet.CreateRow(location[tableIndex].X - 1);
+                IRow rowYi = sheet.GetRow(location[tableIndex].X - 1) ?? sheet.CreateRow(location[tableIndex].X - 1);
                 // The title merge covers Y to Y + column count, which is one cell more than the
                 // column count, to match the extra time cell. Example: 3 columns at Y = 0 span
                 // cells 0 to 3.
@@ -416,14 +413,15 @@ namespace 数据分析处理软件
             // file only shows the failure message.
             try
             {
-                FileStream fs = File.Create(excelName);
-
-                excelbk.Write(fs);
-                fs.Position = 0;
-                fs.Flush();
-                excelbk.Close();//这一行一定要写，否则，excel打不开
-                fs.Close();
-                fs.Dispose();
+                using (FileStream fs = File.Create(excelName))
+                {
+                    excelbk.Write(fs);
+                    fs.Position = 0;
+                    fs.Flush();
+                    excelbk.Close();//这一行一定要写，否则，excel打不开
+                    fs.Close();
+                    fs.Dispose();
+                }
                 MessageBox.Show("文件保存成功");
             }
             catch

@@ -193,7 +193,7 @@ namespace 数据分析处理软件
             {    
                 // Data rows follow at X+1 through X+Rows.Count. Each table's block must stay clear
                 // of rows 0 and 2–4, which are filled in after the tables.
-                IRow headerRow = sheet.CreateRow(location[ij].X);
+                IRow headerRow = sheet.GetRow(location[ij].X) ?? sheet.CreateRow(location[ij].X);
 
                 #region 表头样式
                 ICellStyle headStyle = workbook.CreateCellStyle();
@@ -262,7 +262,7 @@ namespace 数据分析处理软件
                 for (i = 0; i < dtSources[ij].Rows.Count; i++)
                 {
                     int index_row = i + location[ij].X + 1;
-                    IRow dataRow = sheet.CreateRow(index_row);
+                    IRow dataRow = sheet.GetRow(index_row) ?? sheet.CreateRow(index_row);
                     for (j = 0; j < dtSources[ij].Columns.Count; j++)
                     {
                         DataColumn column = dtSources[ij].Columns[j];
@@ -293,11 +293,11 @@ namespace 数据分析处理软件
                                 break;
                             case "System.DateTime":
                                 DateTime dateV;
-                                // A failed parse leaves DateTime.MinValue. Null cells become an
-                                // empty string, so they also end up as the default value of the
-                                // type (0, false or MinValue) rather than blank.
-                                DateTime.TryParse(fff, out dateV);
-                                dataCell.SetCellValue(dateV);
+                                // A null or unparsable value keeps the text written above, so a
+                                // null cell stays blank. In the cases below a failed parse gives
+                                // the default value of the type (0 or false).
+                                if (DateTime.TryParse(fff, out dateV))
+                                    dataCell.SetCellValue(dateV);
                                 // This replaces the bordered style, so date cells lose their
                                 // borders and alignment.
                                 dataCell.CellStyle = dateStyle;
@@ -309,12 +309,10 @@ namespace 数据分析处理软件
                                 break;
                             case "System.Int16":
                             case "System.Int32":
-                            // Int64 values outside the int range fail int.TryParse and are written
-                            // as 0.
                             case "System.Int64":
                             case "System.Byte":
-                                int intV = 0;
-                                int.TryParse(fff, out intV);
+                                long intV = 0;
+                                long.TryParse(fff, out intV);
                                 dataCell.SetCellValue(intV);
                                 break;
                             case "System.Decimal":
@@ -326,10 +324,9 @@ namespace 数据分析处理软件
                             case "System.DBNull":
                                 dataCell.SetCellValue("");
                                 break;
-                            // Any column type not listed, such as Single or Guid, is written as an
-                            // empty cell and its value is dropped.
+                            // Any column type not listed, such as Single or Guid, keeps its text.
                             default:
-                                dataCell.SetCellValue("");
+                                dataCell.SetCellValue(fff);
                                 break;
                         }
                     }
@@ -484,7 +481,7 @@ namespace 数据分析处理软件
             #region 主体分析数据,和图片
             for (int i1 = 0; i1 < len; i1++)
             {
-                IRow Report_head = sheet.CreateRow(location[i1].X - 1);
+                IRow Report_head = sheet.GetRow(location[i1].X - 1) ?? sheet.CreateRow(location[i1].X - 1);
                 // The title merge runs from Y to Y+Columns.Count, which matches the table width of
                 // Columns.Count+1 cells. For three columns at Y=2, it covers columns 2–5.
                 NPOI.SS.Util.CellRangeAddress Report_head_9 = new NPOI.SS.Util.CellRangeAddress(location[i1].X - 1, location[i1].X - 1, location[i1].Y, location[i1].Y + dtSources[i1].Columns.Count);
@@ -599,13 +596,15 @@ namespace 数据分析处理软件
             try
             {
                 //创建一个文件流
-                FileStream stream = File.Create(excelName);
-                //把创建好的EXCEL写到已经创建好的文件流中
-                workbook.Write(stream);
-                //关闭EXCEL工作簿
-                workbook.Close();
-                //关闭文件流
-                stream.Close();
+                using (FileStream stream = File.Create(excelName))
+                {
+                    //把创建好的EXCEL写到已经创建好的文件流中
+                    workbook.Write(stream);
+                    //关闭EXCEL工作簿
+                    workbook.Close();
+                    //关闭文件流
+                    stream.Close();
+                }
                 MessageBox.Show("文件保存成功");
 
             }

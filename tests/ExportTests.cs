@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -59,6 +62,50 @@ namespace tests
                 Assert.Equal(56, data.GetRow(2).GetCell(3).NumericCellValue);
                 Assert.Equal("℃", data.GetRow(2).GetCell(4).StringCellValue);
             }
+        }
+
+        [Theory]
+        [InlineData(".xlsx")]
+        [InlineData(".xls")]
+        public void Side_by_side_tables_keep_each_other_and_every_value(string extension)
+        {
+            DataTable first = new DataTable();
+            first.Columns.Add("Time", typeof(DateTime));
+            first.Columns.Add("Big", typeof(long));
+            first.Columns.Add("Ratio", typeof(float));
+            first.Rows.Add(new DateTime(2026, 12, 1), 5000000000L, 0.5f);
+            DataTable second = new DataTable();
+            second.Columns.Add("Time", typeof(DateTime));
+            second.Columns.Add("Name", typeof(string));
+            second.Rows.Add(new DateTime(2026, 12, 1), "B1");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
+            using (Form1 form = Ui.Open())
+            {
+                DataTable[] tables = { first, second };
+                string[] names = { "A", "B" };
+                Point[] location = { new Point(35, 0), new Point(35, 6) };
+                Ui.CloseMessageBoxes(() =>
+                {
+                    if (extension == ".xls")
+                        form.Export_ForUp03(file, tables, names, location, 2, "", new string[3, 3], new List<int>());
+                    else
+                        form.Export_ForUp07(file, tables, names, location, 2, "", new string[3, 3], new List<int>());
+                });
+            }
+            ISheet report;
+            using (FileStream stream = File.OpenRead(file))
+            {
+                report = WorkbookFactory.Create(stream).GetSheetAt(0);
+            }
+            File.Delete(file);
+
+            Assert.Equal("A", report.GetRow(34).GetCell(0).StringCellValue);
+            Assert.Equal("B", report.GetRow(34).GetCell(6).StringCellValue);
+            Assert.Equal("Big", report.GetRow(35).GetCell(2).StringCellValue);
+            Assert.Equal("Name", report.GetRow(35).GetCell(8).StringCellValue);
+            Assert.Equal(5000000000, report.GetRow(36).GetCell(2).NumericCellValue);
+            Assert.Equal(0.5f.ToString(), report.GetRow(36).GetCell(3).StringCellValue);
+            Assert.Equal("B1", report.GetRow(36).GetCell(8).StringCellValue);
         }
 
         [Fact]
