@@ -14,10 +14,10 @@ namespace tests
     [Collection("stand-in")]
     public class ExportTests
     {
-        static IWorkbook Export(Form1 form, string extension, out string message)
+        static IWorkbook Export(string extension, Action<string> write, out string message)
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
-            message = Ui.CloseMessageBoxes(() => form.Export_Report(file));
+            message = Ui.CloseMessageBoxes(() => write(file));
             using (FileStream stream = File.OpenRead(file))
             {
                 IWorkbook workbook = WorkbookFactory.Create(stream);
@@ -42,7 +42,7 @@ namespace tests
                 QueryTests.Query(form, day, day.AddHours(23));
                 form.Find<DataGridView>("dgv_info").Rows[5].Cells[2].Value = "DN100";
 
-                ISheet report = Export(form, extension, out string message).GetSheet("分析报告");
+                ISheet report = Export(extension, form.Export_Report, out string message).GetSheet("分析报告");
 
                 Assert.Equal("文件保存成功", message);
                 Assert.Equal("超声波流量计测试报告", report.GetRow(0).GetCell(0).StringCellValue);
@@ -78,26 +78,20 @@ namespace tests
             second.Columns.Add("Time", typeof(DateTime));
             second.Columns.Add("Name", typeof(string));
             second.Rows.Add(new DateTime(2026, 12, 1), "B1");
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
+            DataTable[] tables = { first, second };
+            string[] names = { "A", "B" };
+            Point[] location = { new Point(35, 0), new Point(35, 6) };
+            ISheet report;
             using (Form1 form = Ui.Open())
             {
-                DataTable[] tables = { first, second };
-                string[] names = { "A", "B" };
-                Point[] location = { new Point(35, 0), new Point(35, 6) };
-                Ui.CloseMessageBoxes(() =>
+                report = Export(extension, file =>
                 {
                     if (extension == ".xls")
                         form.Export_ForUp03(file, tables, names, location, 2, "", new string[3, 3], new List<int>());
                     else
                         form.Export_ForUp07(file, tables, names, location, 2, "", new string[3, 3], new List<int>());
-                });
+                }, out string message).GetSheetAt(0);
             }
-            ISheet report;
-            using (FileStream stream = File.OpenRead(file))
-            {
-                report = WorkbookFactory.Create(stream).GetSheetAt(0);
-            }
-            File.Delete(file);
 
             Assert.Equal("A", report.GetRow(34).GetCell(0).StringCellValue);
             Assert.Equal("B", report.GetRow(34).GetCell(6).StringCellValue);
@@ -115,7 +109,7 @@ namespace tests
             {
                 QueryTests.Query(form, new DateTime(2026, 12, 1), new DateTime(2026, 12, 1, 23, 0, 0));
 
-                IWorkbook workbook = Export(form, ".xlsx", out string message);
+                IWorkbook workbook = Export(".xlsx", form.Export_Report, out string message);
 
                 Assert.Equal(1, workbook.NumberOfSheets);
                 Assert.Equal(24 + 35, workbook.GetSheetAt(0).LastRowNum);
@@ -131,7 +125,7 @@ namespace tests
             {
                 QueryTests.Query(form, new DateTime(2026, 11, 4), new DateTime(2026, 11, 5));
 
-                ISheet report = Export(form, ".xls", out string message).GetSheetAt(0);
+                ISheet report = Export(".xls", form.Export_Report, out string message).GetSheetAt(0);
 
                 Assert.Equal("文件保存成功", message);
                 Assert.Equal(199, report.GetRow(35 + 200).GetCell(2).NumericCellValue);
