@@ -196,8 +196,7 @@ namespace 数据分析处理软件
             rowTitle.Height = 700;
             IFont ft_1 = excelbk.CreateFont();
             ft_1.FontHeightInPoints = 14;//设置字体大小
-            // 700 is the bold weight.
-            ft_1.Boldweight = 700;//设置字体加粗样式
+            ft_1.IsBold = true;//设置字体加粗样式
             ft_1.FontName = "Arial";
             styleTitle.SetFont(ft_1);
             styleTitle.Alignment = HorizontalAlignment.Left;//水平靠左

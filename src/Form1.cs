@@ -369,7 +369,7 @@ namespace 数据分析处理软件
             //设置文字大小
             myFont.FontHeightInPoints = 14;
             //设置文字粗体
-            myFont.Boldweight = 700;
+            myFont.IsBold = true;
             myFont.FontName = "Arial";
             cellStyle.SetFont(myFont);
             //设置文字左对齐、底端对齐
