@@ -418,8 +418,6 @@ namespace 数据分析处理软件
                     fs.Position = 0;
                     fs.Flush();
                     excelbk.Close();//这一行一定要写，否则，excel打不开
-                    fs.Close();
-                    fs.Dispose();
                 }
                 MessageBox.Show("文件保存成功");
             }
@@ -510,8 +508,7 @@ namespace 数据分析处理软件
                         x_measure_value_3 = convertM_sAndFt_s(x_measure_value_3, true);
                         // "#0.###" shows at most three decimals with at least one integer digit:
                         // 0.5 shows as "0.5" and 3.28084 as "3.281".
-                        string data = x_measure_value_3.ToString("#0.###");
-                        t_measure_value_3.Text = data;
+                        t_measure_value_3.Text = x_measure_value_3.ToString("#0.###");
                     }
                 }
                 catch
@@ -523,8 +520,7 @@ namespace 数据分析处理软件
                     if (isChange_measure_value_4 == true)
                     {
                         x_measure_value_4 = convertM_sAndFt_s(x_measure_value_4, true);
-                        string data = x_measure_value_4.ToString("#0.###");
-                        t_measure_value_4.Text = data;
+                        t_measure_value_4.Text = x_measure_value_4.ToString("#0.###");
                     }
 
                 }
@@ -544,8 +540,7 @@ namespace 数据分析处理软件
                     if (isChange_measure_value_3 == true)
                     {
                         x_measure_value_3 = convertM_sAndFt_s(x_measure_value_3, false);
-                        string data = x_measure_value_3.ToString("#0.###");
-                        t_measure_value_3.Text = data;
+                        t_measure_value_3.Text = x_measure_value_3.ToString("#0.###");
                     }
                 }
                 catch
@@ -557,8 +552,7 @@ namespace 数据分析处理软件
                     if (isChange_measure_value_4 == true)
                     {
                         x_measure_value_4 = convertM_sAndFt_s(x_measure_value_4, false);
-                        string data = x_measure_value_4.ToString("#0.###");
-                        t_measure_value_4.Text = data;
+                        t_measure_value_4.Text = x_measure_value_4.ToString("#0.###");
                     }
 
                 }
@@ -590,8 +584,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_1 == true)
                     {
                         x_paramSetting_value_1 = convertMMAndInch(x_paramSetting_value_1, true);
-                        string data = x_paramSetting_value_1.ToString("#0.###");
-                        tb_paramSetting_value_1.Text = data;
+                        tb_paramSetting_value_1.Text = x_paramSetting_value_1.ToString("#0.###");
                     }
                 }
                 catch
@@ -603,8 +596,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_2 == true)
                     {
                         x_paramSetting_value_2 = convertMMAndInch(x_paramSetting_value_2, true);
-                        string data = x_paramSetting_value_2.ToString("#0.###");
-                        tb_paramSetting_value_2.Text = data;
+                        tb_paramSetting_value_2.Text = x_paramSetting_value_2.ToString("#0.###");
                     }
                 }
                 catch
@@ -616,8 +608,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_5 == true)
                     {
                         x_paramSetting_value_5 = convertM_sAndFt_s(x_paramSetting_value_5, true);
-                        string data = x_paramSetting_value_5.ToString("#0.###");
-                        tb_paramSetting_value_5.Text = data;
+                        tb_paramSetting_value_5.Text = x_paramSetting_value_5.ToString("#0.###");
                     }
                 }
                 catch
@@ -629,8 +620,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_8 == true)
                     {
                         x_paramSetting_value_8 = convertMMAndInch(x_paramSetting_value_8, true);
-                        string data = x_paramSetting_value_8.ToString("#0.###");
-                        tb_paramSetting_value_8.Text = data;
+                        tb_paramSetting_value_8.Text = x_paramSetting_value_8.ToString("#0.###");
                     }
                 }
                 catch
@@ -651,8 +641,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_1 == true)
                     {
                         x_paramSetting_value_1 = convertMMAndInch(x_paramSetting_value_1, false);
-                        string data = x_paramSetting_value_1.ToString("#0.###");
-                        tb_paramSetting_value_1.Text = data;
+                        tb_paramSetting_value_1.Text = x_paramSetting_value_1.ToString("#0.###");
                     }
                 }
                 catch
@@ -664,8 +653,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_2 == true)
                     {
                         x_paramSetting_value_2 = convertMMAndInch(x_paramSetting_value_2, false);
-                        string data = x_paramSetting_value_2.ToString("#0.###");
-                        tb_paramSetting_value_2.Text = data;
+                        tb_paramSetting_value_2.Text = x_paramSetting_value_2.ToString("#0.###");
                     }
                 }
                 catch
@@ -677,8 +665,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_5 == true)
                     {
                         x_paramSetting_value_5 = convertM_sAndFt_s(x_paramSetting_value_5, false);
-                        string data = x_paramSetting_value_5.ToString("#0.###");
-                        tb_paramSetting_value_5.Text = data;
+                        tb_paramSetting_value_5.Text = x_paramSetting_value_5.ToString("#0.###");
                     }
                 }
                 catch
@@ -690,8 +677,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_8 == true)
                     {
                         x_paramSetting_value_8 = convertMMAndInch(x_paramSetting_value_8, false);
-                        string data = x_paramSetting_value_8.ToString("#0.###");
-                        tb_paramSetting_value_8.Text = data;
+                        tb_paramSetting_value_8.Text = x_paramSetting_value_8.ToString("#0.###");
                     }
                 }
                 catch

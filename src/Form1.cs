@@ -181,7 +181,7 @@ namespace 数据分析处理软件
         public void Export_ForUp07(string excelName, DataTable[] dtSources, string[] dataTableNames, Point[] location, int len, string picFilePath,string[,] info,List<int> datalist)
 
         {
-            int picRow=5, picCol=18;
+            int picCol=5, picRow=18;
             XSSFWorkbook workbook = new XSSFWorkbook();
             ISheet sheet = workbook.CreateSheet("分析报告");
             ICellStyle dateStyle = workbook.CreateCellStyle();
@@ -284,9 +284,7 @@ namespace 数据分析处理软件
                         // according to the column type.
                         string fff = dtSources[ij].Rows[i][j].ToString();
                         dataCell.SetCellValue(fff);
-                        string dataCellStr = column.DataType.ToString();
-                        
-                        switch (dataCellStr)
+                        switch (column.DataType.ToString())
                         {
                             case "System.String":
                                 dataCell.SetCellValue(fff);
@@ -332,11 +330,8 @@ namespace 数据分析处理软件
                     }
                 }
             }
-            // The XSSFClientAnchor arguments are (dx1, dy1, dx2, dy2, col1, row1, col2, row2). So
-            // picRow=5 is used as the column and picCol=18 as the row: the picture starts at
-            // column 5, row 18.
-            i = picRow;
-            j = picCol;
+            // The XSSFClientAnchor arguments are (dx1, dy1, dx2, dy2, col1, row1, col2, row2): the
+            // picture starts at column 5, row 18.
             if (!(picFilePath == "" || picFilePath == null))
             {
                 // This read runs outside the try below, so a missing or locked picture file throws
@@ -346,7 +341,7 @@ namespace 数据分析处理软件
                 // holds.
                 int pictureIdx = workbook.AddPicture(bytes, NPOI.SS.UserModel.PictureType.JPEG);
                 XSSFDrawing patriarch = (XSSFDrawing)sheet.CreateDrawingPatriarch();
-                XSSFClientAnchor anchor = new XSSFClientAnchor(0, 0, 100, 50, i, j, i + 1, j + 1);
+                XSSFClientAnchor anchor = new XSSFClientAnchor(0, 0, 100, 50, picCol, picRow, picCol + 1, picRow + 1);
                 XSSFPicture pict = (XSSFPicture)patriarch.CreatePicture(anchor, pictureIdx);
                 // Resize scales the picture from its anchor cell by 11.02 horizontally and 15
                 // vertically.
@@ -602,8 +597,6 @@ namespace 数据分析处理软件
                     workbook.Write(stream);
                     //关闭EXCEL工作簿
                     workbook.Close();
-                    //关闭文件流
-                    stream.Close();
                 }
                 MessageBox.Show("文件保存成功");
 
