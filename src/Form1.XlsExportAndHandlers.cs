@@ -308,13 +308,13 @@ namespace 数据分析处理软件
             //表格标题行
             for (int tableIndex = 0; tableIndex < len; tableIndex++)
             {
-                IRow rowYi = sheet.GetRow(location[tableIndex].X - 1) ?? sheet.CreateRow(location[tableIndex].X - 1);
+                IRow tableTitleRow = sheet.GetRow(location[tableIndex].X - 1) ?? sheet.CreateRow(location[tableIndex].X - 1);
                 // The title merge covers Y to Y + column count, which is one cell more than the
                 // column count, to match the extra time cell. Example: 3 columns at Y = 0 span
                 // cells 0 to 3.
                 CellRangeAddress ca = new CellRangeAddress(location[tableIndex].X - 1, location[tableIndex].X - 1, location[tableIndex].Y, location[tableIndex].Y + dtSources[tableIndex].Columns.Count);
                 sheet.AddMergedRegion(ca);
-                ICell cell = rowYi.CreateCell(location[tableIndex].Y);
+                ICell cell = tableTitleRow.CreateCell(location[tableIndex].Y);
                 cell.SetCellValue(dataTableNames[tableIndex]);
                 cell.CellStyle = tableTitleStyle;
             }

@@ -245,18 +245,18 @@ namespace 数据分析处理软件
                 childStyle.BorderTop = BorderStyle.Thin;
 
 
-                ICellStyle childStyleheadStyle = workbook.CreateCellStyle();
-                childStyleheadStyle.Alignment = HorizontalAlignment.Center;//左右居中
-                childStyleheadStyle.BorderBottom = BorderStyle.Thin;
-                childStyleheadStyle.BorderLeft = BorderStyle.Thin;
-                childStyleheadStyle.BorderRight = BorderStyle.Thin;
-                childStyleheadStyle.BorderTop = BorderStyle.Thin;
+                ICellStyle childStyleCenter = workbook.CreateCellStyle();
+                childStyleCenter.Alignment = HorizontalAlignment.Center;//左右居中
+                childStyleCenter.BorderBottom = BorderStyle.Thin;
+                childStyleCenter.BorderLeft = BorderStyle.Thin;
+                childStyleCenter.BorderRight = BorderStyle.Thin;
+                childStyleCenter.BorderTop = BorderStyle.Thin;
                 IFont childfont = workbook.CreateFont();
                 childfont.FontName = "Arial";
                 childfont.FontHeightInPoints = 10;
                 childfont.IsBold = false;
                 childStyle.SetFont(childfont);
-                childStyleheadStyle.SetFont(childfont);
+                childStyleCenter.SetFont(childfont);
 
                 // 写入数据，从表头的下一行开始
                 for (i = 0; i < dtSources[ij].Rows.Count; i++)
@@ -278,23 +278,23 @@ namespace 数据分析处理软件
                         else
                         {
                             dataCell = dataRow.CreateCell(location[ij].Y + j + 1);
-                            dataCell.CellStyle = childStyleheadStyle;
+                            dataCell.CellStyle = childStyleCenter;
                         }
                         // The value is written as text first. The switch below then overwrites it
                         // according to the column type.
-                        string fff = dtSources[ij].Rows[i][j].ToString();
-                        dataCell.SetCellValue(fff);
+                        string dtValue = dtSources[ij].Rows[i][j].ToString();
+                        dataCell.SetCellValue(dtValue);
                         switch (column.DataType.ToString())
                         {
                             case "System.String":
-                                dataCell.SetCellValue(fff);
+                                dataCell.SetCellValue(dtValue);
                                 break;
                             case "System.DateTime":
                                 DateTime dateV;
                                 // A null or unparsable value keeps the text written above, so a
                                 // null cell stays blank. In the cases below a failed parse gives
                                 // the default value of the type (0 or false).
-                                if (DateTime.TryParse(fff, out dateV))
+                                if (DateTime.TryParse(dtValue, out dateV))
                                     dataCell.SetCellValue(dateV);
                                 // This replaces the bordered style, so date cells lose their
                                 // borders and alignment.
@@ -302,7 +302,7 @@ namespace 数据分析处理软件
                                 break;
                             case "System.Boolean":
                                 bool boolV = false;
-                                bool.TryParse(fff, out boolV);
+                                bool.TryParse(dtValue, out boolV);
                                 dataCell.SetCellValue(boolV);
                                 break;
                             case "System.Int16":
@@ -310,13 +310,13 @@ namespace 数据分析处理软件
                             case "System.Int64":
                             case "System.Byte":
                                 long intV = 0;
-                                long.TryParse(fff, out intV);
+                                long.TryParse(dtValue, out intV);
                                 dataCell.SetCellValue(intV);
                                 break;
                             case "System.Decimal":
                             case "System.Double":
                                 double doubV = 0;
-                                double.TryParse(fff, out doubV);
+                                double.TryParse(dtValue, out doubV);
                                 dataCell.SetCellValue(doubV);
                                 break;
                             case "System.DBNull":
@@ -324,7 +324,7 @@ namespace 数据分析处理软件
                                 break;
                             // Any column type not listed, such as Single or Guid, keeps its text.
                             default:
-                                dataCell.SetCellValue(fff);
+                                dataCell.SetCellValue(dtValue);
                                 break;
                         }
                     }
@@ -479,11 +479,11 @@ namespace 数据分析处理软件
                 IRow Report_head = sheet.GetRow(location[i1].X - 1) ?? sheet.CreateRow(location[i1].X - 1);
                 // The title merge runs from Y to Y+Columns.Count, which matches the table width of
                 // Columns.Count+1 cells. For three columns at Y=2, it covers columns 2–5.
-                NPOI.SS.Util.CellRangeAddress Report_head_9 = new NPOI.SS.Util.CellRangeAddress(location[i1].X - 1, location[i1].X - 1, location[i1].Y, location[i1].Y + dtSources[i1].Columns.Count);
-                sheet.AddMergedRegion(Report_head_9);
-                ICell Report_head_cell9 = Report_head.CreateCell(location[i1].Y);
-                Report_head_cell9.SetCellValue(dataTableNames[i1]);
-                Report_head_cell9.CellStyle = cellStyle3;
+                NPOI.SS.Util.CellRangeAddress Report_head_area = new NPOI.SS.Util.CellRangeAddress(location[i1].X - 1, location[i1].X - 1, location[i1].Y, location[i1].Y + dtSources[i1].Columns.Count);
+                sheet.AddMergedRegion(Report_head_area);
+                ICell Report_head_cell = Report_head.CreateCell(location[i1].Y);
+                Report_head_cell.SetCellValue(dataTableNames[i1]);
+                Report_head_cell.CellStyle = cellStyle3;
             }
             #endregion
 
@@ -536,24 +536,24 @@ namespace 数据分析处理软件
                 {
                     // Data starts at row 1 because row 0 is the header, which is written after
                     // this loop.
-                    IRow headerRow_2 = sheet_datalist.CreateRow(report_data + 1);
+                    IRow dataRow_2 = sheet_datalist.CreateRow(report_data + 1);
 
-                    ICell cell_data1 = headerRow_2.CreateCell(0);
-                    cell_data1.SetCellValue(ls_data_Filtered_show[report_data].date.ToString("yyyy-MM-dd HH:mm:ss"));
-                    cell_data1.CellStyle = childStyle_2;
+                    ICell cell_time = dataRow_2.CreateCell(0);
+                    cell_time.SetCellValue(ls_data_Filtered_show[report_data].date.ToString("yyyy-MM-dd HH:mm:ss"));
+                    cell_time.CellStyle = childStyle_2;
                     for (int k12 = 0; k12 < datalist.Count; k12++)
                     {
                         // Series k12 takes two columns: its value in 2*k12+1 and its unit in
                         // 2*k12+2. For datalist {1,3}, series 1 goes in columns 1–2 and series 3
                         // in columns 3–4.
-                        ICell cell_data12 = headerRow_2.CreateCell(2 * k12 + 1);
+                        ICell cell_value = dataRow_2.CreateCell(2 * k12 + 1);
                         // datalist holds 1-based numbers, hence the -1. An entry of 0 or one
                         // larger than the info, units or Y_axis_lables arrays throws.
-                        cell_data12.SetCellValue(ls_data_Filtered_show[report_data].info[datalist[k12]-1]); 
-                        cell_data12.CellStyle = childname_2;
-                        ICell cell_data13 = headerRow_2.CreateCell(2 * k12 + 2);
-                        cell_data13.SetCellValue(units[datalist[k12] - 1]);
-                        cell_data13.CellStyle = childStyle_2;
+                        cell_value.SetCellValue(ls_data_Filtered_show[report_data].info[datalist[k12]-1]); 
+                        cell_value.CellStyle = childname_2;
+                        ICell cell_unit = dataRow_2.CreateCell(2 * k12 + 2);
+                        cell_unit.SetCellValue(units[datalist[k12] - 1]);
+                        cell_unit.CellStyle = childStyle_2;
                     }
 
                 }
