@@ -43,7 +43,7 @@ namespace 数据分析处理软件
         public Form1()
         {
             InitializeComponent();
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < Fileinfo.Length; i++)
             {
                 dgv_info.Rows.Add(i + 1, Fileinfo[i / 3, i % 3], "");
             }
@@ -63,7 +63,7 @@ namespace 数据分析处理软件
         private void btn_query_Click(object sender, EventArgs e)
         {
             double[] bounds = new double[20];
-            for (int k = 0; k < 20; k++)
+            for (int k = 0; k < bounds.Length; k++)
             {
                 string name = "textbox_" + (k % 10 + 1) + (k < 10 ? "_min" : "_max");
                 string text = Controls.Find(name, true)[0].Text.Trim();
@@ -84,7 +84,7 @@ namespace 数据分析处理软件
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex is System.Data.SqlClient.SqlException ? ((System.Data.SqlClient.SqlException)ex).Errors[0].Message : ex.Message);
+                MessageBox.Show(ex is System.Data.SqlClient.SqlException sqlEx ? sqlEx.Errors[0].Message : ex.Message);
                 return;
             }
             dt_query = dt;
@@ -93,7 +93,7 @@ namespace 数据分析处理软件
             {
                 Data_Filtered data = new Data_Filtered();
                 data.date = Convert.ToDateTime(row["Time"]);
-                for (int k = 0; k < 10; k++)
+                for (int k = 0; k < data.info.Length; k++)
                 {
                     data.info[k] = Convert.ToDouble(row[k + 1]);
                 }
@@ -148,7 +148,7 @@ namespace 数据分析处理软件
             {
                 zedGraphControl1.GetImage().Save(picFilePath, ImageFormat.Jpeg);
                 string[,] info = new string[3, 3];
-                for (int i = 0; i < 9; i++)
+                for (int i = 0; i < info.Length; i++)
                 {
                     info[i / 3, i % 3] = Convert.ToString(dgv_info.Rows[i].Cells[2].Value);
                 }
