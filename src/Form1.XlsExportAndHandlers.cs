@@ -104,8 +104,8 @@ namespace 数据分析处理软件
                 {
                     // Data rows start right under the header row: table row i goes to sheet row X
                     // + 1 + i.
-                    int base_Temp = i + location[tableIndex].X + 1;
-                    IRow dataRow = sheet.GetRow(base_Temp) ?? sheet.CreateRow(base_Temp);
+                    int index_row = i + location[tableIndex].X + 1;
+                    IRow dataRow = sheet.GetRow(index_row) ?? sheet.CreateRow(index_row);
 
                     for (int j = 0; j < dtSources[tableIndex].Columns.Count; j++)
                     {
@@ -114,7 +114,7 @@ namespace 数据分析处理软件
                         string dtValue = dtSources[tableIndex].Rows[i][j].ToString();
                         if (j == 0)//合并时间单元格
                         {
-                            sheet.AddMergedRegion(new CellRangeAddress(base_Temp, base_Temp, location[tableIndex].Y, location[tableIndex].Y + 1));
+                            sheet.AddMergedRegion(new CellRangeAddress(index_row, index_row, location[tableIndex].Y, location[tableIndex].Y + 1));
                             dataCell = dataRow.CreateCell(location[tableIndex].Y);
                             dataCell.CellStyle = tableCsLeft;
                             ICell tempCell = dataRow.CreateCell(location[tableIndex].Y + 1);
@@ -470,7 +470,7 @@ namespace 数据分析处理软件
         /// </summary>
         private void DataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if ((e.ColumnIndex == 2 && e.RowIndex >= 0))
+            if (e.ColumnIndex == 2 && e.RowIndex >= 0)
             {
                 DataGridView myview = sender as DataGridView;
                 DataGridViewCell cell = myview.Rows[e.RowIndex].Cells[e.ColumnIndex];
